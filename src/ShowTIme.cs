@@ -25,12 +25,9 @@ public class ShowTIme : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (SceneManager.GetActiveScene().name == "Racetrack 3 laps")
+        if (SceneManager.GetActiveScene().name == "Racetrack 3 laps" || SceneManager.GetActiveScene().name == "Racetrack 1 laps")
         {
-            if (SceneManager.GetActiveScene().name == "Racetrack 1 laps")
-            {
-                GetTime();
-            }
+            GetTime();
         }
     }
     // Guarda o tempo da corrida

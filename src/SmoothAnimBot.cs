@@ -37,9 +37,7 @@ public class SmoothAnimBot : MonoBehaviour
             if (_upScale)
             {
                 _currentScale += _dx;
-                // The peak is scale, recomputed every frame. At full maxSpeed it is 1.1. At 50% it
-                // is 0.55, which is below InitScale, so the rise and fall both finish in this one
-                // call.
+                // The peak is scale, recomputed every frame. At full maxSpeed it is 1.1, at 50% 1.05.
                 if (_currentScale > scale)
                 {
                     _upScale = false;
@@ -79,9 +77,8 @@ public class SmoothAnimBot : MonoBehaviour
     void Update()
     {
         speedPercent = (rb.velocity.magnitude * 100) / carcontroll.maxSpeed;
-        // Below about 91% of maxSpeed (1.0 / 1.1) this is under InitScale, and no growth is
-        // visible.
-        scale = TargetScale * (speedPercent) / 100;
+        // From InitScale at a standstill up to TargetScale at maxSpeed.
+        scale = InitScale + (TargetScale - InitScale) * (speedPercent) / 100;
         if (!hasJumped)
         {
             Breath();

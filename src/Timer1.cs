@@ -36,10 +36,10 @@ public class Timer1 : MonoBehaviour
         ellapsedTime = Time.time - startTime;
 
         float minutes = Mathf.Floor(ellapsedTime / 60);
-        float seconds = ellapsedTime % 60;
-        // Hundredths of a second. For example, 75.456 s gives minutes 1, seconds 15.456 and
-        // fraction 45.6, shown as "01:15:46".
-        float fraction = (ellapsedTime * 100) % 100;
+        float seconds = Mathf.Floor(ellapsedTime % 60);
+        // Hundredths of a second. For example, 75.456 s gives minutes 1, seconds 15 and
+        // fraction 45, shown as "01:15:45".
+        float fraction = Mathf.Floor((ellapsedTime * 100) % 100);
 
         // update Timer UI
         string timeText = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);

@@ -82,7 +82,9 @@ public class GameTests
         clock.enabled = false;
         Play(8);
         clock.enabled = true;
-        Play(302);
+        Play(240);
+        Assert.Equal("00:59:75", clock.guiTimer.text);
+        Play(62);
         Assert.Equal("01:15:25", clock.guiTimer.text);
 
         Time.timeScale = 0;
@@ -227,7 +229,6 @@ public class GameTests
         show.timeText = Add<Text>();
         show.timeText.text = "01:02:03";
         Play(1);
-        show.GetTime();
         SceneManager.LoadScene("Results");
         show.winText = Add<Text>();
         show.SetTime();
