@@ -4,12 +4,12 @@ using UnityEngine;
 public class Sounds : MonoBehaviour
 {
     //Sons
-    private AudioSource audioSource1;
-    private AudioSource audioSource2;
-    private AudioSource audioSource3;
-    private AudioSource audioSource4;
-    private AudioSource audioSource5;
-    private AudioSource audioSource6;
+    private AudioSource collisionSource;
+    private AudioSource accelerateSource;
+    private AudioSource brakeSource;
+    private AudioSource engineSource;
+    private AudioSource reverseSource;
+    private AudioSource jumpSource;
 
     
 
@@ -48,12 +48,12 @@ public class Sounds : MonoBehaviour
 
          // Each sound group has its own source so they do not cut each other off. Every source
          // must be assigned, or Start throws.
-         audioSource1 = soundPrefabCol.GetComponent<AudioSource>();
-         audioSource2 = soundPrefabAc.GetComponent<AudioSource>();
-         audioSource3 = soundPrefabBr.GetComponent<AudioSource>();
-         audioSource4 = soundPrefabEn.GetComponent<AudioSource>();
-         audioSource5 = soundPrefabRv.GetComponent<AudioSource>();
-         audioSource6 = soundPrefabJmp.GetComponent<AudioSource>();
+         collisionSource = soundPrefabCol.GetComponent<AudioSource>();
+         accelerateSource = soundPrefabAc.GetComponent<AudioSource>();
+         brakeSource = soundPrefabBr.GetComponent<AudioSource>();
+         engineSource = soundPrefabEn.GetComponent<AudioSource>();
+         reverseSource = soundPrefabRv.GetComponent<AudioSource>();
+         jumpSource = soundPrefabJmp.GetComponent<AudioSource>();
     }
 
     // Update is called once per frame
@@ -65,21 +65,21 @@ public class Sounds : MonoBehaviour
     void OnCollisionEnter2D(Collision2D collision)
     {
         // Wall hits sound only for the object tagged Blue, while car-to-car hits sound for any
-        // car. Both share audioSource1.
+        // car. Both share collisionSource.
         if (collision.gameObject.tag == "Hit" && this.gameObject.tag == "Blue")
         {
-            audioSource1.clip = collisions;
-            if (!audioSource1.isPlaying)
+            collisionSource.clip = collisions;
+            if (!collisionSource.isPlaying)
             {
-                audioSource1.Play();
+                collisionSource.Play();
             }
         }
         if(collision.gameObject.tag == "Green" || collision.gameObject.tag == "Red" || collision.gameObject.tag == "Blue")
         {
-            audioSource1.clip = collisionCars;
-            if (!audioSource1.isPlaying)
+            collisionSource.clip = collisionCars;
+            if (!collisionSource.isPlaying)
             {
-                audioSource1.Play();
+                collisionSource.Play();
             }
         }
     }
@@ -87,19 +87,19 @@ public class Sounds : MonoBehaviour
     //Acelerar
     public void AcceleratingSound()
     {
-        audioSource2.clip = accelerate;
+        accelerateSource.clip = accelerate;
         // This class sets hasBeenPLayed but never clears it, so the accelerate clip plays at most
-        // once unless another script resets the flag. Later calls only resume audioSource4.
-        if (!audioSource2.isPlaying && !hasBeenPLayed)
+        // once unless another script resets the flag. Later calls only resume engineSource.
+        if (!accelerateSource.isPlaying && !hasBeenPLayed)
         {
-            audioSource2.Play();
-            audioSource4.Pause();
+            accelerateSource.Play();
+            engineSource.Pause();
             hasBeenPLayed = true;
 
         }
-        else if (!audioSource4.isPlaying)
+        else if (!engineSource.isPlaying)
         {
-            audioSource4.Play();
+            engineSource.Play();
 
         }
      }
@@ -108,48 +108,48 @@ public class Sounds : MonoBehaviour
     //Travar
     public void ReversingSound()
     {
-        audioSource5.clip = reverse;
+        reverseSource.clip = reverse;
         // Plays only for the object tagged Blue, and only when it is almost stopped (under 1 unit
         // per second).
-        if (!audioSource5.isPlaying && !hasBeenPLayed3 && rb.velocity.magnitude < 1 && this.gameObject.tag == "Blue")
+        if (!reverseSource.isPlaying && !hasBeenPLayed3 && rb.velocity.magnitude < 1 && this.gameObject.tag == "Blue")
         {
-            audioSource5.Play();
-            audioSource4.Pause();
+            reverseSource.Play();
+            engineSource.Pause();
             hasBeenPLayed3 = true;
         }
-        else if (!audioSource4.isPlaying)
+        else if (!engineSource.isPlaying)
         {
-            audioSource4.Play();
+            engineSource.Play();
 
         }
     }
 
     public void BreakingSound()
     {
-        audioSource3.clip = drift;
+        brakeSource.clip = drift;
         // hasBeenPLayed4 is never set here, so only outside code can block this clip.
-        if (!audioSource3.isPlaying && !hasBeenPLayed4)
+        if (!brakeSource.isPlaying && !hasBeenPLayed4)
         {
-            audioSource3.Play();
+            brakeSource.Play();
         }
 
     }
 
     /// <summary>
-    /// audioSource4 is paused while the jump clip starts, and it resumes on a later call once the
+    /// engineSource is paused while the jump clip starts, and it resumes on a later call once the
     /// jump clip is already playing.
     /// </summary>
     public void JumpingSound()
     {
-        audioSource6.clip = jump;
-        if (!audioSource6.isPlaying)
+        jumpSource.clip = jump;
+        if (!jumpSource.isPlaying)
         {
-            audioSource6.Play();
-            audioSource4.Pause();
+            jumpSource.Play();
+            engineSource.Pause();
         }
-        else if (!audioSource4.isPlaying)
+        else if (!engineSource.isPlaying)
         {
-            audioSource4.Play();
+            engineSource.Play();
 
         }
     }
