@@ -51,7 +51,7 @@ public class Timer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        DegreaseTime();
+        DecreaseTime();
     }
 
     void OnGUI()
@@ -65,10 +65,8 @@ public class Timer : MonoBehaviour
     /// <summary>
 /// Responsável por diminui o tempo
 /// </summary>
-    private void DegreaseTime()
+    private void DecreaseTime()
     {
-        float deltaTime = Time.deltaTime;
-
         // The clip starts only while _totalTime is exactly 3, which is the first second. Integer
         // steps keep that float comparison exact.
         if (!countdownSource.isPlaying && _totalTime == 3)
@@ -76,7 +74,7 @@ public class Timer : MonoBehaviour
             countdownSource.Play();
         }
 
-        _currentTime += deltaTime;
+        _currentTime += Time.deltaTime;
 
         // The labels read 3, 2, 1, and then hide after about 3 seconds. Resetting to 0 drops the
         // overshoot, so each step runs slightly over a second.

@@ -42,8 +42,7 @@ public class Timer1 : MonoBehaviour
         float fraction = Mathf.Floor((ellapsedTime * 100) % 100);
 
         // update Timer UI
-        string timeText = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
-        guiTimer.text = timeText;
+        guiTimer.text = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
 
     }
 
@@ -60,7 +59,6 @@ public class Timer1 : MonoBehaviour
     /// </summary>
     public float EndRace()
     {
-        float totalTime = ellapsedTime;
-        return (totalTime);
+        return ellapsedTime;
     }
 }
