@@ -24,7 +24,7 @@ public class Pause : MonoBehaviour {
 		// Scale zero freezes physics and scaled time until it is set again.
 		Time.timeScale = 0;
 
-		pause = Instantiate (pauseMenu, pauseMenu.transform.position, pauseMenu.transform.rotation) as GameObject;
+		pause = Instantiate (pauseMenu, pauseMenu.transform.position, pauseMenu.transform.rotation);
 		// false keeps the prefab's local layout under the canvas.
 		pause.transform.SetParent (controls.transform, false);
 

@@ -22,13 +22,13 @@ public class RiverSpawn : MonoBehaviour {
 		if (other.transform.tag == "13" && riverSpawned != 1) {
 			riverSpawned = 1;
 
-			riverCopy = Instantiate (river, river.transform.position, river.transform.rotation) as GameObject;
+			riverCopy = Instantiate (river, river.transform.position, river.transform.rotation);
 			riverCopy.transform.SetParent (controls.transform, false);
 		}
 		if (other.transform.tag == "78" && riverSpawned != 1) {
 			riverSpawned = 1;
 			Debug.Log("RIver spawned");
-			riverCopy = Instantiate (river, river.transform.position, river.transform.rotation) as GameObject;
+			riverCopy = Instantiate (river, river.transform.position, river.transform.rotation);
 			riverCopy.transform.SetParent (controls.transform, false);
 		}
 		// Either tag removes the left copy and allows a new spawn.
@@ -39,7 +39,7 @@ public class RiverSpawn : MonoBehaviour {
 		if (other.transform.tag == "93" && riverRightSpawned != 1) {
 			riverRightSpawned = 1;
 			Debug.Log("RIver spawned");
-			riverRightCopy = Instantiate (riverright, riverright.transform.position, riverright.transform.rotation) as GameObject;
+			riverRightCopy = Instantiate (riverright, riverright.transform.position, riverright.transform.rotation);
 			riverRightCopy.transform.SetParent (controls.transform, false);
 		}
 		if (other.transform.tag == "103") {
